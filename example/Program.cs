@@ -18,52 +18,52 @@ public static class Program {
 	public static void Main () {
 		AnimationSelect select = Showcase();
 		Scenery(select.sceneCamera);
-		Print("start", select);
+		Print("start", () => ShowcaseReport(select));
 		foreach (Transform button in new[] { select.talkButton, select.talkButton, select.jumpButton }) {
 			ClickAt(select.sceneCamera, button);
-			Print("click " + button.name, select);
+			Print("click " + button.name, () => ShowcaseReport(select));
 		}
 		Frames(0.4f);
-		Print("0.4 s of jumping", select);
+		Print("0.4 s of jumping", () => ShowcaseReport(select));
 		ClickAt(select.sceneCamera, select.runButton);
-		Print("click " + select.runButton.name, select);
+		Print("click " + select.runButton.name, () => ShowcaseReport(select));
 		Frames(6);
-		Print("6 s later", select);
+		Print("6 s later", () => ShowcaseReport(select));
 		ClickAt(select.sceneCamera, GameObject.Find("Ball").transform);
-		Print("click Ball", select);
+		Print("click Ball", () => ShowcaseReport(select));
 		Input.Click(100, 700);
-		Print("click at (100, 700)", select);
+		Print("click at (100, 700)", () => ShowcaseReport(select));
 		Input.PressKey(KeyCode.Escape);
-		Print("Escape down", select);
+		Print("Escape down", () => ShowcaseReport(select));
 		Input.ReleaseKey(KeyCode.Escape);
-		Print("Escape up", select);
+		Print("Escape up", () => ShowcaseReport(select));
 
 		Engine.Reset();
 		Screen.width = 1920;
 		Screen.height = 1200;
 		menu mainMenu = Menu();
-		Print("menu at 1920x1200", mainMenu);
+		Print("menu at 1920x1200", () => MenuReport(mainMenu));
 		foreach (string button in new[] { "music", "music", "sound", "sound", "help", "screen", "Escape", "No", "Escape", "Escape", "Play" }) {
 			PressMenu(button);
-			Print(button, mainMenu);
+			Print(button, () => MenuReport(mainMenu));
 		}
 		if (Application.loadedLevelName == "RingRunway") {
 			Object.Destroy(mainMenu.gameObject);
 			Run();
 			for (int i = 0; i < 5; i++) {
 				Frames(0.5f);
-				Print("run", null);
+				Print("run", RunReport);
 			}
 			Time.timeScale = 0;
-			Print("paused", null);
+			Print("paused", RunReport);
 			Time.timeScale = 1;
 			(GameObject.Find("Band").GetComponent("Animator") as Animator).Play("Idle Cat");
-			Print("band idle", null);
+			Print("band idle", RunReport);
 		}
 		mainMenu = Menu();
 		foreach (string button in new[] { "Escape", "Yes" }) {
 			PressMenu(button);
-			Print(button, mainMenu);
+			Print(button, () => MenuReport(mainMenu));
 		}
 	}
 
@@ -252,46 +252,54 @@ public static class Program {
 		}
 	}
 
-	/// <summary>Runs the frame that takes the input and one more, then prints the second.</summary>
-	private static void Print (string step, Component shown) {
+	public static GameObject[] Characters (AnimationSelect select) {
+		return new[] { select.dog, select.cat, select.turtle, select.owl };
+	}
+
+	/// <summary>Runs the frame that takes the input and one more, then prints what the second shows.</summary>
+	private static void Print (string step, Func<IEnumerable<string>> report) {
 		Frames(2 * frame);
-		List<string> parts = new List<string>();
-		AnimationSelect select = shown as AnimationSelect;
-		if (select != null) {
-			foreach (GameObject character in new[] { select.dog, select.cat, select.turtle, select.owl }) {
-				IEnumerable<AnimationState> playing = character.animation.Cast<AnimationState>().Where(s => s.weight > 0);
-				parts.Add(string.Join("+", playing.Select(s => s.weight < 1 ? string.Format("{0} {1:F2}", s.name, s.weight) : s.name))
-					+ " y " + character.transform.position.y.ToString("F2"));
-			}
-			parts.Add("marker at " + select.selectedButton.position + " offset " + select.selectedButton.renderer.material.GetTextureOffset("_MainTex"));
-			parts.Add("cursor " + GameObject.Find("Cursor").transform.position + " " + GameObject.Find("Cursor").transform.renderer.material.GetTexture("_MainTex"));
-			parts.Add("system cursor " + (Screen.showCursor ? "shown" : "hidden"));
-			parts.Add("ball y " + GameObject.Find("Ball").transform.position.y.ToString("F2"));
-			parts.Add("letters y " + string.Join(" ", GameObject.Find("Title").GetComponentsInChildren<Transform>().Select(t => t.position.y.ToString("F2"))));
-			parts.Add("background " + GameObject.Find("Background").transform.renderer.material.GetTextureOffset("_MainTex"));
-			foreach (string name in new[] { "Cloud", "Windmill", "Podium" }) {
-				Quaternion rotation = GameObject.Find(name).transform.rotation;
-				parts.Add(string.Format("{0} ({1:F2}, {2:F2}, {3:F2}, {4:F2})", name, rotation.x, rotation.y, rotation.z, rotation.w));
-			}
-			parts.Add("bird at " + GameObject.Find("Bird").transform.position);
-			parts.Add("blend Walk " + GameObject.Find("Blender").animation["Walk"].weight + " Run " + GameObject.Find("Blender").animation["Run"].weight);
-			parts.Add("Chartboost asked for " + string.Join(",", Chartboost.CBBinding.interstitials));
-			parts.Add("Heyzap asked for " + HZInterstitialAd.shown.Count);
-		}
-		menu mainMenu = shown as menu;
-		if (mainMenu != null) {
-			parts.Add("music " + (mainMenu.audio.isPlaying ? "playing" : "stopped") + " (pref " + PlayerPrefs.GetInt("music") + ")");
-			parts.Add("sound pref " + PlayerPrefs.GetInt("sound") + ", clicks " + mainMenu.audio.oneShots.Count);
-		} else if (select == null) {
-			parts.Add("gladiator at " + GameObject.Find("gladiator").transform.position);
-			parts.Add("star " + (GameObject.Find("Star") == null ? "gone" : "there") + ", burst " + GameObject.Find("Star Burst(Clone)")?.transform.position);
-			parts.Add("tunnel " + (GameObject.Find("Tunnel").transform.audio.mute ? "muted" : "heard"));
-			parts.Add("running " + (GameObject.Find("Running Sound").transform.audio.mute ? "muted" : "heard"));
-		}
+		List<string> parts = report().ToList();
 		parts.Add("drew " + string.Join(",", GUI.drawn));
 		if (Application.loadedLevelName != null || Application.quitRequested) {
 			parts.Add("level asked " + Application.loadedLevelName + ", quit asked " + Application.quitRequested);
 		}
 		Console.WriteLine(step + ": " + string.Join("; ", parts));
+	}
+
+	private static IEnumerable<string> ShowcaseReport (AnimationSelect select) {
+		foreach (GameObject character in Characters(select)) {
+			IEnumerable<AnimationState> playing = character.animation.Cast<AnimationState>().Where(s => s.weight > 0);
+			yield return string.Join("+", playing.Select(s => s.weight < 1 ? string.Format("{0} {1:F2}", s.name, s.weight) : s.name))
+				+ " y " + character.transform.position.y.ToString("F2");
+		}
+		yield return "marker at " + select.selectedButton.position + " offset " + select.selectedButton.renderer.material.GetTextureOffset("_MainTex");
+		Transform cursor = GameObject.Find("Cursor").transform;
+		yield return "cursor " + cursor.position + " " + cursor.renderer.material.GetTexture("_MainTex");
+		yield return "system cursor " + (Screen.showCursor ? "shown" : "hidden");
+		yield return "ball y " + GameObject.Find("Ball").transform.position.y.ToString("F2");
+		yield return "letters y " + string.Join(" ", GameObject.Find("Title").GetComponentsInChildren<Transform>().Select(t => t.position.y.ToString("F2")));
+		yield return "background " + GameObject.Find("Background").transform.renderer.material.GetTextureOffset("_MainTex");
+		foreach (string name in new[] { "Cloud", "Windmill", "Podium" }) {
+			Quaternion rotation = GameObject.Find(name).transform.rotation;
+			yield return string.Format("{0} ({1:F2}, {2:F2}, {3:F2}, {4:F2})", name, rotation.x, rotation.y, rotation.z, rotation.w);
+		}
+		yield return "bird at " + GameObject.Find("Bird").transform.position;
+		Animation blender = GameObject.Find("Blender").animation;
+		yield return "blend Walk " + blender["Walk"].weight + " Run " + blender["Run"].weight;
+		yield return "Chartboost asked for " + string.Join(",", Chartboost.CBBinding.interstitials);
+		yield return "Heyzap asked for " + HZInterstitialAd.shown.Count;
+	}
+
+	private static IEnumerable<string> MenuReport (menu mainMenu) {
+		yield return "music " + (mainMenu.audio.isPlaying ? "playing" : "stopped") + " (pref " + PlayerPrefs.GetInt("music") + ")";
+		yield return "sound pref " + PlayerPrefs.GetInt("sound") + ", clicks " + mainMenu.audio.oneShots.Count;
+	}
+
+	private static IEnumerable<string> RunReport () {
+		yield return "gladiator at " + GameObject.Find("gladiator").transform.position;
+		yield return "star " + (GameObject.Find("Star") == null ? "gone" : "there") + ", burst " + GameObject.Find("Star Burst(Clone)")?.transform.position;
+		yield return "tunnel " + (GameObject.Find("Tunnel").transform.audio.mute ? "muted" : "heard");
+		yield return "running " + (GameObject.Find("Running Sound").transform.audio.mute ? "muted" : "heard");
 	}
 }

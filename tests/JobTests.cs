@@ -11,7 +11,7 @@ public class JobTests : SceneTest {
 		Program.Frames(1.1f);
 		Program.ClickAt(select.sceneCamera, select.talkButton);
 		Engine.Step(Program.frame);
-		foreach (GameObject character in Characters(select)) {
+		foreach (GameObject character in Program.Characters(select)) {
 			Assert.Equal(1, Weight(character, "Talk"));
 			Assert.Equal(0, Weight(character, "Walk"));
 		}

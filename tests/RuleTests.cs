@@ -19,13 +19,13 @@ public class RuleTests : SceneTest {
 		Assert.Equal(1 / 6f, select.selectedButton.renderer.material.GetTextureOffset("_MainTex").x, 4);
 		Program.ClickAt(select.sceneCamera, select.jumpButton);
 		Program.Frames(0.7f);
-		foreach (GameObject character in Characters(select)) {
+		foreach (GameObject character in Program.Characters(select)) {
 			Assert.True((character.GetComponent(typeof(JumpTest)) as JumpTest).enabled);
 			Assert.True(character.transform.position.y > 0.5f);
 		}
 		Program.ClickAt(select.sceneCamera, select.idleButton);
 		Engine.Step(Program.frame);
-		foreach (GameObject character in Characters(select)) {
+		foreach (GameObject character in Program.Characters(select)) {
 			Assert.False((character.GetComponent(typeof(JumpTest)) as JumpTest).enabled);
 			Assert.Equal(0, character.transform.position.y);
 			Assert.Equal(1, Weight(character, "Idle"));

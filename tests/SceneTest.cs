@@ -28,10 +28,6 @@ public abstract class SceneTest {
 		return character.animation[clip + " " + character.name].weight;
 	}
 
-	protected static GameObject[] Characters (AnimationSelect select) {
-		return new[] { select.dog, select.cat, select.turtle, select.owl };
-	}
-
 	protected static T Find<T> (string name) where T : Component {
 		return GameObject.Find(name).GetComponent(typeof(T)) as T;
 	}
