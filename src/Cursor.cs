@@ -24,7 +24,7 @@ public class Cursor : MonoBehaviour {
 		// Depth 1 keeps the cursor one unit before the camera; offset follows the camera's own
 		// axes.
 		transform.position = sceneCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 1)) + 
-			((sceneCamera as Camera).transform as Transform).TransformDirection(offset.x, offset.y, 0);
+			sceneCamera.transform.TransformDirection(offset.x, offset.y, 0);
 
 		
 		if(Input.GetMouseButtonDown(0)){
