@@ -7,10 +7,10 @@ public class ChartBoost : MonoBehaviour {
 	
 	// Use this for initialization
 	public virtual void Start () {
-		string HZAppId = "YOUR_CHARTBOOST_APP_ID";
-		string HZAppSignature = "YOUR_CHARTBOOST_APP_SIGNATURE";
+		string appId = "YOUR_CHARTBOOST_APP_ID";
+		string appSignature = "YOUR_CHARTBOOST_APP_SIGNATURE";
 		// init must run before showInterstitial, so the startup ad is requested only after setup.
-		Chartboost.CBBinding.init( HZAppId, HZAppSignature);
+		Chartboost.CBBinding.init( appId, appSignature);
 		Chartboost.CBBinding.showInterstitial("Default");
 		
 	}
