@@ -30,8 +30,7 @@ public class TittleAnimation : MonoBehaviour {
 
 		// make sure we never divide by zero
 		waveLength = Mathf.Max(waveLength, 0.01f);
-		int count = 0;
-		for(count = 0; count<letters.Length; count++){
+		for(int count = 0; count<letters.Length; count++){
 			// The phase uses the letter's x, which the wave never changes, so each letter lags by
 			// x / waveLength radians.
 			letters[count].position = letterStartPosition[count] + 
