@@ -104,7 +104,7 @@ public class menu : MonoBehaviour
 		// Ratios are computed every frame so a window resize is picked up without restarting.
 		float ratioX = Screen.width / native_width;
 		float ratioY = Screen.height / native_height; 
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0,0,0), Quaternion.identity, new Vector3(ratioX, ratioY, 1));
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(ratioX, ratioY, 1));
 		
 		
 		if(isplay) //Если отображается главное меню - отображаем кнопки главного меню
@@ -178,9 +178,9 @@ public class menu : MonoBehaviour
 		else
 			if(ishelp) //Если отображается помощь - отображаем страницу с помощью
 			{
-			GUI.DrawTexture(new Rect(0,0, 1280,800), help_bg); //Отображаем окно с помощью
+			GUI.DrawTexture(new Rect(0,0, native_width,native_height), help_bg); //Отображаем окно с помощью
 			
-			if(GUI.Button(new Rect(0, 0, 1280, 800), "", ls)) //Кнопка OK: если нажать - выводим главное меню
+			if(GUI.Button(new Rect(0, 0, native_width, native_height), "", ls)) //Кнопка OK: если нажать - выводим главное меню
 						{
 						isquit=false;
 						ishelp=false;
