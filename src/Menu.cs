@@ -149,8 +149,8 @@ public class menu : MonoBehaviour
 				}
 				
 				
-			// Turning sound off plays no click, and turning it on plays one because the flag is
-			// still 1 when checked.
+			// Neither toggle plays a click: turning sound off skips it, and turning it on checks
+			// the flag while it is still 1.
 			if(PlayerPrefs.GetInt("sound")==0) //Кнопка включить/отключить звуковой эффект: если нажать звук отключается или включается
 				{
 				if(GUI.Button(new Rect(1170, 500, 95, 85), "", sound_on))
