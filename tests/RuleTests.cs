@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules and branches that the jobs rest on, related cases grouped.</summary>
+/// <summary>The rules and branches that the scripts rest on, related cases grouped.</summary>
 public class RuleTests : SceneTest {
 
 	[Fact]

@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test for each job of the scripts, as the stand-in's frame loop runs them.</summary>
-public class JobTests : SceneTest {
+/// <summary>One test for each script, as the stand-in's frame loop runs it.</summary>
+public class ScriptTests : SceneTest {
 
 	[Fact]
 	public void AnimationSelectClickSwitchesEveryCharacterAndMovesTheMarker () {
